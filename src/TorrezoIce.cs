@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The same button under the ice-cream game's name.
+/// </summary>
+public class TorrezoIce : JawPoP {
+}
