@@ -35,9 +35,11 @@ public static class Scenes {
 		return g;
 	}
 
-	// The object that carries a scene script, with the two children that the script hides one of.
+	// The object that carries a scene script, with the two children that the script hides one of,
+	// and the text that the script grows.
 	static GameObject Carrier (string name) {
 		var g = new GameObject (name);
+		Obj ("txt").transform.localScale = Vector3.zero;
 		Obj (name + " 0", parent: g);
 		Obj (name + " 1", parent: g);
 		return g;
@@ -177,6 +179,7 @@ public static class Scenes {
 		Button ("nt1", -3.46f, 2.42f, s, "nut1_buton", on: false);
 		Button ("nt2", -1.5f, 2.42f, s, "nut2_buton", on: false);
 		Button ("nxt", 6, -3, s, "next_btn").SetActive (false);
+		Obj ("black_corn", active: false);
 		s.AddComponent<filterationscript> ();
 	}
 
@@ -186,6 +189,8 @@ public static class Scenes {
 		Button ("butn", 0, -3, s, "main_buton_work", "action_up_btn");
 		Button ("off", 3, -1, s, "off_buton_working", on: false);
 		Obj ("on", 3, -1, false);
+		for (int i = 1; i <= 3; i++)
+			Obj ("corn_lyr" + i).transform.localScale = new Vector3 (1, 0, 1);
 		Button ("nxt", 9, -2.83f, s, "next_buton_work");
 		s.AddComponent<packingscript> ().pos = 1;
 	}
