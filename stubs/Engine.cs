@@ -48,7 +48,7 @@ namespace UnityEngine {
 			Action fill = null;
 			if (name != null)
 				scenes.TryGetValue (name, out fill);
-			Print ((fill == null ? "loaded an empty scene " : "loaded scene ") + index + " " + name);
+			Print (((fill == null ? "loaded an empty scene " : "loaded scene ") + index + " " + name).TrimEnd ());
 			fill?.Invoke ();
 		}
 
