@@ -56,7 +56,7 @@ namespace UnityEngine {
 			now = ++frames * (double)Time.deltaTime;
 			Collide ();
 			foreach (var b in Behaviours ())
-				if (b.enabled && !b.destroyed && !b.gameObject.destroyed) {
+				if (b.enabled && b.alive) {
 					if (!b.started) {
 						b.started = true;
 						Call (b, "Start", null);
@@ -65,7 +65,7 @@ namespace UnityEngine {
 				}
 			foreach (var b in Behaviours ())
 				foreach (var r in b.routines.Where (r => r.Value <= now + 1e-5).Select (r => r.Key).ToList ())
-					if (!b.destroyed && !b.gameObject.destroyed && b.routines.ContainsKey (r))
+					if (b.alive && b.routines.ContainsKey (r))
 						b.Step (r);
 			Input.mouseDown = Input.mouseUp = false;
 			if (pending != null)

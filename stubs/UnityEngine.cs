@@ -63,10 +63,10 @@ namespace UnityEngine {
 			c.name = name;
 			components.Add (c);
 			if (c is MonoBehaviour b) {
-				foreach (var f in type.GetFields (BindingFlags.Public | BindingFlags.Instance))
-					if (f.GetValue (c) == null && f.FieldType == typeof (GameObject))
+				foreach (var f in type.GetFields (BindingFlags.Public | BindingFlags.Instance).Where (f => f.GetValue (c) == null))
+					if (f.FieldType == typeof (GameObject))
 						f.SetValue (c, Find (f.Name));
-					else if (f.GetValue (c) == null && typeof (Component).IsAssignableFrom (f.FieldType))
+					else if (typeof (Component).IsAssignableFrom (f.FieldType))
 						f.SetValue (c, Find (f.Name).GetComponent (f.FieldType));
 				Engine.Call (b, "Awake", null);
 			}
@@ -102,6 +102,7 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Behaviour {
 		internal bool started;
+		internal bool alive { get { return !destroyed && !gameObject.destroyed; } }
 		internal Dictionary<IEnumerator, double> routines = new Dictionary<IEnumerator, double> ();
 
 		public void StartCoroutine (IEnumerator routine) {
