@@ -46,9 +46,11 @@ public class scene1_egg_collecting : MonoBehaviour {
 			GameObject.Find ("stars").GetComponent<AudioSource> ().Play ();
 			GameObject.Find ("hit2").GetComponent<ParticleSystem> ().Play ();
 			GameObject.Find ("handd").GetComponent<SpriteRenderer> ().enabled = false;
+		} else {
+			yield break;
 		}
-		// These checks run on every trigger entry. The current count picks the slot to reveal and
-		// hides the entering sprite.
+		// Only a counted egg reaches these checks. The current count picks the slot to reveal and
+		// hides the egg's sprite.
 		if (GameManagerIce.Instance.eggscount == 1) {
 			col.gameObject.GetComponent<SpriteRenderer>().enabled = false;
 			GameObject.Find ("eg1").GetComponent<SpriteRenderer> ().enabled = true;
