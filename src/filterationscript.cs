@@ -30,6 +30,7 @@ public class filterationscript : MonoBehaviour {
 	/// </summary>
 	IEnumerator nut1_buton()
 	{
+		nt1.GetComponent<JawPoP>().enabled=false;
 		clk_p1.Play();
 		clk.Play();
 		iTween.ScaleTo(nt1,iTween.Hash("scale",new Vector3(1,1,1),"time",0.7f));
@@ -41,7 +42,6 @@ public class filterationscript : MonoBehaviour {
 		yield return new WaitForSeconds(1.5f);
 		iTween.ScaleTo(nt2,iTween.Hash("scale",new Vector3(1.1f,1.2f,1),"looptype",iTween.LoopType.pingPong,"time",0.7f));
 		nt2.GetComponent<JawPoP>().enabled=true;
-		nt1.GetComponent<JawPoP>().enabled=false;
 	}
 	IEnumerator nut2_buton()
 	{
