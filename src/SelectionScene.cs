@@ -12,7 +12,7 @@ using DG.Tweening;
 /// later.
 /// </summary>
 public class SelectionScene : MonoBehaviour {
-	private bool isMouseDown = new bool ();
+	private bool isMouseDown;
 	bool touchEnable = true;
 	/// <summary>
 	/// Static so the choice survives the scene load. It starts at 2 and is set to 1 or 2 on a tap.
