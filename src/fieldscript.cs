@@ -183,7 +183,7 @@ public class fieldscript : MonoBehaviour {
 		// Down tilts the front wheels on y by 40.355 and -51.72 degrees, then spins them slower
 		// (20 instead of 90 per loop).
 		iTween.RotateBy(t_tr1,iTween.Hash("y",40.355,"speed",200,"easetype",iTween.EaseType.linear));
-		iTween.RotateBy(t_tr2,iTween.Hash("y",-(51.720),"speed",200,"easetype",iTween.EaseType.linear));
+		iTween.RotateBy(t_tr2,iTween.Hash("y",-51.72,"speed",200,"easetype",iTween.EaseType.linear));
 		iTween.RotateBy(t_tr1,iTween.Hash("z",20,"speed",200,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
 		iTween.RotateBy(t_tr2,iTween.Hash("z",20,"speed",200,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
 		iTween.RotateBy(t_tr3,iTween.Hash("z",90,"speed",200,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
