@@ -18,15 +18,15 @@ public class SelectionMainGame : MonoBehaviour {
     /// Steps the door row by 10 units. 1 moves left while x is above -20 and 2 moves right while x
     /// is below 0, so starting at 0 the row stops at 0, -10 or -20.
     /// </summary>
-    void R(int Save) {
-        if (Save == 1) {
+    void R(int direction) {
+        if (direction == 1) {
             if (moveparent.transform.position.x > -20f) {
                 TempXPos = moveparent.transform.position.x;
                 TempXPos -= 10;
                 moveparent.transform.position = new Vector2(TempXPos, moveparent.transform.position.y);
             }
         }
-        else if (Save == 2) {
+        else if (direction == 2) {
             if (moveparent.transform.position.x < 0f) {
                 TempXPos = moveparent.transform.position.x;
                 TempXPos += 10f;
