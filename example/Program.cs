@@ -17,16 +17,16 @@ public static class Program {
 	public static void Act (string line) {
 		var words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		string rest = line.Trim ().Substring (words.FirstOrDefault ()?.Length ?? 0).Trim ();
-		var a = Engine.Named (rest);
+		var named = Engine.Named (rest);
 		var from = words.Length == 3 ? Engine.Named (words [1]) : null;
 		var onto = words.Length == 3 ? Engine.Named (words [2]) : null;
 		switch (words.FirstOrDefault ()) {
-		case "tap" when a != null:
-			Press (a.transform.position);
+		case "tap" when named != null:
+			Press (named.transform.position);
 			Release ();
 			break;
-		case "press" when a != null:
-			Press (a.transform.position);
+		case "press" when named != null:
+			Press (named.transform.position);
 			break;
 		case "release":
 			Release ();
@@ -49,8 +49,8 @@ public static class Program {
 			for (int i = (int)Math.Round (seconds / Time.deltaTime); i > 0 && !Engine.quit; i--)
 				Engine.Frame ();
 			break;
-		case "show" when a != null:
-			Show (a);
+		case "show" when named != null:
+			Show (named);
 			break;
 		case "scene" when rest != "":
 			Engine.Load (int.TryParse (rest, out int index) ? index : rest);
